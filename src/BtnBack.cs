@@ -1,0 +1,38 @@
+using System;
+
+/// <summary>
+/// Back button that only acts when its object is named "btnBackPanel".
+/// </summary>
+[Serializable]
+public class BtnBack : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Texture2D back;
+	public UnityEngine.Texture2D backHover;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void OnMouseEnter()
+	{
+		((UnityEngine.GUITexture)base.guiTexture).texture = backHover;
+	}
+	
+	public virtual void OnMouseExit()
+	{
+		((UnityEngine.GUITexture)base.guiTexture).texture = back;
+	}
+	
+	public virtual void OnMouseDown()
+	{
+		// Any other name gets hover feedback but clicking loads no scene.
+		if (((UnityEngine.Object)this).name==("btnBackPanel"))
+		{
+			UnityEngine.Application.LoadLevel("main");
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

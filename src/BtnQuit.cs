@@ -1,0 +1,34 @@
+using System;
+
+/// <summary>
+/// Leaves the current level and returns to the level-select scene "panel".
+/// </summary>
+[Serializable]
+public class BtnQuit : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Texture2D quit;
+	public UnityEngine.Texture2D quitHover;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void OnMouseEnter()
+	{
+		((UnityEngine.GUITexture)base.guiTexture).texture = quitHover;
+	}
+	
+	public virtual void OnMouseExit()
+	{
+		((UnityEngine.GUITexture)base.guiTexture).texture = quit;
+	}
+	
+	public virtual void OnMouseDown()
+	{
+		UnityEngine.Application.LoadLevel("panel");
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
