@@ -70,6 +70,8 @@ namespace UnityEngine
 			Print("scene " + name);
 			foreach (GameObject go in Objects.ToArray())
 				if (go.transform.parent == null) go.Wake();
+			// The scene's first frame, so that what it shows is there before any input.
+			Frame();
 		}
 
 		// Start before a script's first Update, then the input, Update, coroutines, OnGUI, and a
