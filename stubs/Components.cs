@@ -95,14 +95,13 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 force;
+		Vector3 force;
 		public void AddForce(Vector3 force) { this.force = this.force + force; }
 	}
 
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5;
-		public float aspect = 4f / 3f;
 
 		public static Camera main
 		{
@@ -114,12 +113,12 @@ namespace UnityEngine
 			}
 		}
 
-		// Orthographic view along z, centred on the camera: the visible height is twice
+		// Orthographic view along z, centred on a 4:3 screen: the visible height is twice
 		// orthographicSize.
 		public Vector3 WorldToViewportPoint(Vector3 position)
 		{
 			Vector3 origin = transform.position;
-			return new Vector3(0.5f + (position.x - origin.x) / (2 * orthographicSize * aspect), 0.5f + (position.y - origin.y) / (2 * orthographicSize), position.z - origin.z);
+			return new Vector3(0.5f + (position.x - origin.x) / (2 * orthographicSize * 4 / 3), 0.5f + (position.y - origin.y) / (2 * orthographicSize), position.z - origin.z);
 		}
 	}
 

@@ -70,8 +70,6 @@ namespace UnityEngine
 			if (inScene) Engine.Objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public Transform transform { get { return (Transform)components[0]; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy
@@ -174,7 +172,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 		public GUIText guiText { get { return owner.guiText; } }
 		public Renderer renderer { get { return owner.renderer; } }
@@ -182,7 +179,6 @@ namespace UnityEngine
 		public Light light { get { return owner.light; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
 		internal virtual Component Copy() { return (Component)MemberwiseClone(); }
 	}

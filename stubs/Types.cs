@@ -92,7 +92,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return Engine.DeltaTime; } }
-		public static float time { get { return (float)Engine.Now; } }
 	}
 
 	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
@@ -141,13 +140,11 @@ namespace UnityEngine
 		public static void Log(object message) { Engine.Print(message + ""); }
 	}
 
-	public class YieldInstruction { }
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class Coroutine : YieldInstruction { }
+	public class Coroutine { }
 }
