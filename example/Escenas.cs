@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -89,18 +88,21 @@ public static class Escenas
 
 		// Paint colours: each button knows the other two.
 		string[] colores = { "Rojo", "Verde", "Azul" };
-		foreach (string color in colores)
-			Campo(nivel, "boton" + color, Boton("boton" + color, Textura("boton" + color), -60 + Array.IndexOf(colores, color) * 60, 250));
-		foreach (string color in colores)
+		var botonesColor = new GameObject[colores.Length];
+		for (int i = 0; i < colores.Length; i++)
 		{
-			var boton = (GameObject)nivel.GetType().GetField("boton" + color).GetValue(nivel);
-			var script = boton.AddComponent("BotonPintar" + color);
-			Campo(script, "normal", boton.guiTexture.texture);
-			Campo(script, "hover", Textura("boton" + color + "Hover"));
-			Campo(script, "texturaSeleccionado", Textura("boton" + color + "Seleccionado"));
-			foreach (string otro in colores)
-				if (otro != color)
-					Campo(script, "boton" + otro, nivel.GetType().GetField("boton" + otro).GetValue(nivel));
+			botonesColor[i] = Boton("boton" + colores[i], Textura("boton" + colores[i]), -60 + i * 60, 250);
+			Campo(nivel, "boton" + colores[i], botonesColor[i]);
+		}
+		for (int i = 0; i < colores.Length; i++)
+		{
+			var script = botonesColor[i].AddComponent("BotonPintar" + colores[i]);
+			Campo(script, "normal", botonesColor[i].guiTexture.texture);
+			Campo(script, "hover", Textura("boton" + colores[i] + "Hover"));
+			Campo(script, "texturaSeleccionado", Textura("boton" + colores[i] + "Seleccionado"));
+			for (int otro = 0; otro < colores.Length; otro++)
+				if (otro != i)
+					Campo(script, "boton" + colores[otro], botonesColor[otro]);
 		}
 
 		// Paint modes and the new matrix: one script on each, all holding the six buttons.

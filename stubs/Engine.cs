@@ -56,7 +56,6 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in Objects.ToArray())
 				if (!go.transform.Root().gameObject.kept) go.Remove();
-			routines.RemoveAll(r => r.owner.gameObject.destroyed);
 			Action build;
 			if (!scenes.TryGetValue(name, out build))
 			{
@@ -117,33 +116,29 @@ namespace UnityEngine
 		}
 
 		// OnMouseEnter, OnMouseExit or OnMouseDown to the index-th active object of that name.
-		public static bool Mouse(string message, string name, int index)
+		public static void Mouse(string message, string name, int index)
 		{
 			GameObject target = Nth(name, index);
 			if (target == null)
 			{
 				Print("no " + name + " " + index);
-				return false;
+				return;
 			}
 			Frame(() =>
 			{
 				foreach (Component c in target.components.ToArray())
 					if (c is MonoBehaviour) Call(c, message, null);
 			});
-			return true;
 		}
 
 		// The page's SendMessage to the first active object of that name.
-		public static bool Send(string name, string method, object value)
+		public static void Send(string name, string method, object value)
 		{
 			GameObject target = Nth(name, 0);
 			if (target == null)
-			{
 				Print("no " + name + " 0");
-				return false;
-			}
-			Frame(() => Send(target, method, value));
-			return true;
+			else
+				Frame(() => Send(target, method, value));
 		}
 
 		internal static void Send(GameObject target, string method, object value)
@@ -167,9 +162,9 @@ namespace UnityEngine
 				counts[go.name] = n + 1;
 				text.Append(go.name + " " + n);
 				GUITexture image = go.guiTexture;
-				if (image != null && image.enabled) text.Append(" texture " + (image.texture == null ? "none" : image.texture.name) + " inset " + image.pixelInset);
+				if (image != null) text.Append(" texture " + (image.texture == null ? "none" : image.texture.name) + " inset " + image.pixelInset);
 				GUIText label = go.guiText;
-				if (label != null && label.enabled) text.Append(" text \"" + label.text.Replace("\n", "\\n") + "\"" + (label.color.a < 1 ? " alpha " + Number(label.color.a) : ""));
+				if (label != null) text.Append(" text \"" + label.text.Replace("\n", "\\n") + "\"" + (label.color.a < 1 ? " alpha " + Number(label.color.a) : ""));
 				Renderer look = go.renderer;
 				if (look != null && look.sharedMaterial != null) text.Append(" material " + look.sharedMaterial.name + " " + look.sharedMaterial.color);
 				if (go.rigidbody != null) text.Append(" thrown");
