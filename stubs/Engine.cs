@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		// Start before a script's first Update, then the input, Update, coroutines, OnGUI, and a
 		// pending load.
-		public static void Frame(Action input = null)
+		internal static void Frame(Action input = null)
 		{
 			Now += DeltaTime;
 			foreach (MonoBehaviour script in Scripts())
