@@ -14,20 +14,20 @@ namespace Boo.Lang.Runtime
 		// Sets a field or property, converting the value to its type (an int into a short).
 		public static void SetProperty(object target, string name, object value)
 		{
+			MemberInfo member = Member(target, name);
+			if (member is FieldInfo field)
+				field.SetValue(target, Coerce(value, field.FieldType));
+			else
+				((PropertyInfo)member).SetValue(target, Coerce(value, ((PropertyInfo)member).PropertyType));
+		}
+
+		// The field or property of that name, private ones and those of base types too.
+		internal static MemberInfo Member(object target, string name)
+		{
 			for (Type type = target.GetType(); type != null; type = type.BaseType)
 			{
-				FieldInfo field = type.GetField(name, Members);
-				if (field != null)
-				{
-					field.SetValue(target, Coerce(value, field.FieldType));
-					return;
-				}
-				PropertyInfo property = type.GetProperty(name, Members);
-				if (property != null)
-				{
-					property.SetValue(target, Coerce(value, property.PropertyType));
-					return;
-				}
+				MemberInfo member = (MemberInfo)type.GetField(name, Members) ?? type.GetProperty(name, Members);
+				if (member != null) return member;
 			}
 			throw new MissingMemberException(target.GetType().Name, name);
 		}

@@ -42,14 +42,8 @@ namespace UnityScript.Lang
 	{
 		public static object GetProperty(object target, string name)
 		{
-			for (Type type = target.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, RuntimeServices.Members);
-				if (field != null) return field.GetValue(target);
-				PropertyInfo property = type.GetProperty(name, RuntimeServices.Members);
-				if (property != null) return property.GetValue(target);
-			}
-			throw new MissingMemberException(target.GetType().Name, name);
+			MemberInfo member = RuntimeServices.Member(target, name);
+			return member is FieldInfo field ? field.GetValue(target) : ((PropertyInfo)member).GetValue(target);
 		}
 
 		// The overload whose parameters take the arguments given.
