@@ -100,10 +100,10 @@ public class NivelTests
 	{
 		using var juego = new Juego();
 		juego.Jugar(0, 4);
-		Assert.StartsWith("text \"This is the Color Matrix.", juego.Ver("textoTutorial"));
+		Assert.Contains("Collect green and red", juego.Ver("textoTutorial"));
 		Assert.Equal(0, juego.Cuantos("btnColumna"));
 		juego.Juntar("cuboRojo", 1);
-		Assert.StartsWith("text \"This is the Color Matrix.", juego.Ver("textoTutorial"));
+		Assert.Contains("Collect green and red", juego.Ver("textoTutorial"));
 		Assert.Equal(-1, Juego.Nivel.modoSeleccionado);
 		juego.Juntar("cuboVerde", 1);
 		Assert.StartsWith("text \"With this button selected,", juego.Ver("textoTutorial"));
