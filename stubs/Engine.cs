@@ -134,7 +134,7 @@ namespace UnityEngine
 		// The page's SendMessage to the first active object of that name.
 		public static void Send(string name, string method, object value)
 		{
-			GameObject target = Nth(name, 0);
+			GameObject target = GameObject.Find(name);
 			if (target == null)
 				Print("no " + name + " 0");
 			else
@@ -233,18 +233,11 @@ namespace UnityEngine
 
 		static void Report(Exception e) { Print(e.GetType().Name + ": " + e.Message); }
 
-		static List<MonoBehaviour> Scripts()
-		{
-			var scripts = new List<MonoBehaviour>();
-			foreach (GameObject go in Active())
-				foreach (Component c in go.components)
-					if (c is MonoBehaviour) scripts.Add((MonoBehaviour)c);
-			return scripts;
-		}
+		static MonoBehaviour[] Scripts() { return (MonoBehaviour[])Object.FindObjectsOfType(typeof(MonoBehaviour)); }
 
 		static bool Running(MonoBehaviour script) { return script.enabled && script.awake && script.gameObject.activeInHierarchy && !script.gameObject.destroyed; }
 
-		static GameObject Nth(string name, int index)
+		internal static GameObject Nth(string name, int index)
 		{
 			foreach (GameObject go in Active())
 				if (go.name == name && index-- == 0) return go;

@@ -120,12 +120,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value); }
 
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in Engine.Active())
-				if (go.name == name) return go;
-			return null;
-		}
+		public static GameObject Find(string name) { return Engine.Nth(name, 0); }
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
