@@ -169,13 +169,13 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnFila"))
 		{
 			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFilaSeleccionado;
-			// These flags live on this instance only, so other buttons' copies are not updated
-			// here; hover behaviour reads the local flags.
+			// Each button's hover reads its own instance's flag, so the other modes are cleared
+			// on their own buttons.
 			seleccionadoFila = true;
-			seleccionadoColumna = false;
-			seleccionadoCruz = false;
-			seleccionadoAdyacentes = false;
-			seleccionadoBloquear = false;
+			((BotonesPintar)botonColumna.GetComponent("BotonesPintar")).seleccionadoColumna = false;
+			((BotonesPintar)botonCruz.GetComponent("BotonesPintar")).seleccionadoCruz = false;
+			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
+			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 0;
 			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
 			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
@@ -185,11 +185,11 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnColumna"))
 		{
 			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumnaSeleccionado;
-			seleccionadoFila = false;
+			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
 			seleccionadoColumna = true;
-			seleccionadoCruz = false;
-			seleccionadoAdyacentes = false;
-			seleccionadoBloquear = false;
+			((BotonesPintar)botonCruz.GetComponent("BotonesPintar")).seleccionadoCruz = false;
+			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
+			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 1;
 			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFila;
 			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
@@ -199,11 +199,11 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnCruz"))
 		{
 			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruzSeleccionado;
-			seleccionadoFila = false;
-			seleccionadoColumna = false;
+			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
+			((BotonesPintar)botonColumna.GetComponent("BotonesPintar")).seleccionadoColumna = false;
 			seleccionadoCruz = true;
-			seleccionadoAdyacentes = false;
-			seleccionadoBloquear = false;
+			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
+			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 2;
 			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
 			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFila;
@@ -213,11 +213,11 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnAdyacentes"))
 		{
 			((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentesSeleccionado;
-			seleccionadoFila = false;
-			seleccionadoColumna = false;
-			seleccionadoCruz = false;
+			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
+			((BotonesPintar)botonColumna.GetComponent("BotonesPintar")).seleccionadoColumna = false;
+			((BotonesPintar)botonCruz.GetComponent("BotonesPintar")).seleccionadoCruz = false;
 			seleccionadoAdyacentes = true;
-			seleccionadoBloquear = false;
+			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 3;
 			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
 			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
@@ -227,10 +227,10 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnBloquear"))
 		{
 			((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquearSeleccionado;
-			seleccionadoFila = false;
-			seleccionadoColumna = false;
-			seleccionadoCruz = false;
-			seleccionadoAdyacentes = false;
+			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
+			((BotonesPintar)botonColumna.GetComponent("BotonesPintar")).seleccionadoColumna = false;
+			((BotonesPintar)botonCruz.GetComponent("BotonesPintar")).seleccionadoCruz = false;
+			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
 			seleccionadoBloquear = true;
 			nivel.modoSeleccionado = 4;
 			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
