@@ -19,7 +19,7 @@ public class BotonPintarAzul : UnityEngine.MonoBehaviour
 	{
 		// Looked up by name at start, so the scene must contain an object named exactly
 		// "objetoNivel" carrying a Nivel component.
-		objetoNivel = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel"));
+		objetoNivel = UnityEngine.GameObject.Find("objetoNivel");
 	}
 	
 	public virtual void Update()
@@ -32,7 +32,7 @@ public class BotonPintarAzul : UnityEngine.MonoBehaviour
 		// when unselected.
 		if (!seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = hover;
+			guiTexture.texture = hover;
 		}
 	}
 	
@@ -40,7 +40,7 @@ public class BotonPintarAzul : UnityEngine.MonoBehaviour
 	{
 		if (!seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = normal;
+			guiTexture.texture = normal;
 		}
 	}
 	
@@ -49,10 +49,10 @@ public class BotonPintarAzul : UnityEngine.MonoBehaviour
 		seleccionado = !seleccionado;
 		if (seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = texturaSeleccionado;
+			guiTexture.texture = texturaSeleccionado;
 			// Colour code 3 is this button's value; red uses 1, green 2, and 0 means no colour
 			// chosen.
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(((Nivel)objetoNivel.GetComponent("Nivel")), "colorSeleccionado", 3);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(objetoNivel.GetComponent("Nivel"), "colorSeleccionado", 3);
 			// Runs after setting the colour so the other two buttons show their normal texture and
 			// lose their selected flag.
 			deseleccionarOtrosBotones();
@@ -60,16 +60,16 @@ public class BotonPintarAzul : UnityEngine.MonoBehaviour
 		else
 		{
 			// Clicking the selected button again deselects it and resets the level's colour to 0.
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(((Nivel)objetoNivel.GetComponent("Nivel")), "colorSeleccionado", 0);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(objetoNivel.GetComponent("Nivel"), "colorSeleccionado", 0);
 		}
 	}
 	
 	public virtual void deseleccionarOtrosBotones()
 	{
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(((BotonPintarRojo)botonRojo.GetComponent("BotonPintarRojo")), "seleccionado", false);
-		((UnityEngine.GUITexture)botonRojo.GetComponent("BotonPintarRojo").guiTexture).texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(((BotonPintarRojo)botonRojo.GetComponent("BotonPintarRojo")), "normal"));
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(((BotonPintarVerde)botonVerde.GetComponent("BotonPintarVerde")), "seleccionado", false);
-		((UnityEngine.GUITexture)botonVerde.GetComponent("BotonPintarVerde").guiTexture).texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(((BotonPintarVerde)botonVerde.GetComponent("BotonPintarVerde")), "normal"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(botonRojo.GetComponent("BotonPintarRojo"), "seleccionado", false);
+		botonRojo.GetComponent("BotonPintarRojo").guiTexture.texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(botonRojo.GetComponent("BotonPintarRojo"), "normal"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(botonVerde.GetComponent("BotonPintarVerde"), "seleccionado", false);
+		botonVerde.GetComponent("BotonPintarVerde").guiTexture.texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(botonVerde.GetComponent("BotonPintarVerde"), "normal"));
 	}
 	
 	public virtual void Main()

@@ -19,7 +19,7 @@ public class BotonPintarRojo : UnityEngine.MonoBehaviour
 	{
 		// Requires a scene object named exactly "objetoNivel" with a Nivel component, or later
 		// clicks fail.
-		objetoNivel = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel"));
+		objetoNivel = UnityEngine.GameObject.Find("objetoNivel");
 	}
 	
 	public virtual void Update()
@@ -31,7 +31,7 @@ public class BotonPintarRojo : UnityEngine.MonoBehaviour
 		// Hover textures are skipped while selected, so the selected texture stays visible.
 		if (!seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = hover;
+			guiTexture.texture = hover;
 		}
 	}
 	
@@ -39,7 +39,7 @@ public class BotonPintarRojo : UnityEngine.MonoBehaviour
 	{
 		if (!seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = normal;
+			guiTexture.texture = normal;
 		}
 	}
 	
@@ -48,25 +48,25 @@ public class BotonPintarRojo : UnityEngine.MonoBehaviour
 		seleccionado = !seleccionado;
 		if (seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = texturaSeleccionado;
+			guiTexture.texture = texturaSeleccionado;
 			// Colour code 1 belongs to red; blue is 3, green 2, and 0 means no colour.
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(((Nivel)objetoNivel.GetComponent("Nivel")), "colorSeleccionado", 1);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(objetoNivel.GetComponent("Nivel"), "colorSeleccionado", 1);
 			// Keeps only one colour button selected by resetting the other two flags and textures.
 			deseleccionarOtrosBotones();
 		}
 		else
 		{
 			// A second click toggles off the selection and sets the level colour back to 0.
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(((Nivel)objetoNivel.GetComponent("Nivel")), "colorSeleccionado", 0);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(objetoNivel.GetComponent("Nivel"), "colorSeleccionado", 0);
 		}
 	}
 	
 	public virtual void deseleccionarOtrosBotones()
 	{
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(((BotonPintarAzul)botonAzul.GetComponent("BotonPintarAzul")), "seleccionado", false);
-		((UnityEngine.GUITexture)botonAzul.GetComponent("BotonPintarAzul").guiTexture).texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(((BotonPintarAzul)botonAzul.GetComponent("BotonPintarAzul")), "normal"));
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(((BotonPintarVerde)botonVerde.GetComponent("BotonPintarVerde")), "seleccionado", false);
-		((UnityEngine.GUITexture)botonVerde.GetComponent("BotonPintarVerde").guiTexture).texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(((BotonPintarVerde)botonVerde.GetComponent("BotonPintarVerde")), "normal"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(botonAzul.GetComponent("BotonPintarAzul"), "seleccionado", false);
+		botonAzul.GetComponent("BotonPintarAzul").guiTexture.texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(botonAzul.GetComponent("BotonPintarAzul"), "normal"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(botonVerde.GetComponent("BotonPintarVerde"), "seleccionado", false);
+		botonVerde.GetComponent("BotonPintarVerde").guiTexture.texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(botonVerde.GetComponent("BotonPintarVerde"), "normal"));
 	}
 	
 	public virtual void Main()

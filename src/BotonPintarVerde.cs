@@ -18,7 +18,7 @@ public class BotonPintarVerde : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// Depends on a scene object named exactly "objetoNivel" that holds the Nivel component.
-		objetoNivel = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel"));
+		objetoNivel = UnityEngine.GameObject.Find("objetoNivel");
 	}
 	
 	public virtual void Update()
@@ -31,7 +31,7 @@ public class BotonPintarVerde : UnityEngine.MonoBehaviour
 		// overwritten.
 		if (!seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = hover;
+			guiTexture.texture = hover;
 		}
 	}
 	
@@ -39,7 +39,7 @@ public class BotonPintarVerde : UnityEngine.MonoBehaviour
 	{
 		if (!seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = normal;
+			guiTexture.texture = normal;
 		}
 	}
 	
@@ -48,25 +48,25 @@ public class BotonPintarVerde : UnityEngine.MonoBehaviour
 		seleccionado = !seleccionado;
 		if (seleccionado)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = texturaSeleccionado;
+			guiTexture.texture = texturaSeleccionado;
 			// Colour code 2 belongs to green; red is 1, blue 3, and 0 means none.
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(((Nivel)objetoNivel.GetComponent("Nivel")), "colorSeleccionado", 2);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(objetoNivel.GetComponent("Nivel"), "colorSeleccionado", 2);
 			// Clears the blue and red buttons so at most one colour is ever selected.
 			deseleccionarOtrosBotones();
 		}
 		else
 		{
 			// Toggling off leaves no colour selected by writing 0.
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(((Nivel)objetoNivel.GetComponent("Nivel")), "colorSeleccionado", 0);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(objetoNivel.GetComponent("Nivel"), "colorSeleccionado", 0);
 		}
 	}
 	
 	public virtual void deseleccionarOtrosBotones()
 	{
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(((BotonPintarAzul)botonAzul.GetComponent("BotonPintarAzul")), "seleccionado", false);
-		((UnityEngine.GUITexture)botonAzul.GetComponent("BotonPintarAzul").guiTexture).texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(((BotonPintarAzul)botonAzul.GetComponent("BotonPintarAzul")), "normal"));
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(((BotonPintarRojo)botonRojo.GetComponent("BotonPintarRojo")), "seleccionado", false);
-		((UnityEngine.GUITexture)botonRojo.GetComponent("BotonPintarRojo").guiTexture).texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(((BotonPintarRojo)botonRojo.GetComponent("BotonPintarRojo")), "normal"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(botonAzul.GetComponent("BotonPintarAzul"), "seleccionado", false);
+		botonAzul.GetComponent("BotonPintarAzul").guiTexture.texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(botonAzul.GetComponent("BotonPintarAzul"), "normal"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(botonRojo.GetComponent("BotonPintarRojo"), "seleccionado", false);
+		botonRojo.GetComponent("BotonPintarRojo").guiTexture.texture = ((UnityEngine.Texture2D)UnityScript.Lang.UnityRuntimeServices.GetProperty(botonRojo.GetComponent("BotonPintarRojo"), "normal"));
 	}
 	
 	public virtual void Main()

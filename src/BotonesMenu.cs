@@ -20,7 +20,7 @@ public class BotonesMenu : UnityEngine.MonoBehaviour
 	{
 		// Needs an object named "objetoMain" with a Menu component and an AudioSource for the
 		// hover sound.
-		objeto = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoMain"));
+		objeto = UnityEngine.GameObject.Find("objetoMain");
 		script = ((Menu)objeto.GetComponent("Menu"));
 	}
 	
@@ -28,37 +28,37 @@ public class BotonesMenu : UnityEngine.MonoBehaviour
 	{
 		// Only "btnPlay" and "btnCreditos" are recognised; any other name still plays the hover
 		// sound.
-		if (((UnityEngine.Object)this).name==("btnPlay"))
+		if (name == "btnPlay")
 		{
-			((UnityEngine.GUITexture)((UnityEngine.GameObject)btnPlay.gameObject).guiTexture).texture = playHover;
+			btnPlay.gameObject.guiTexture.texture = playHover;
 		}
-		if (((UnityEngine.Object)this).name==("btnCreditos"))
+		if (name == "btnCreditos")
 		{
-			((UnityEngine.GUITexture)((UnityEngine.GameObject)btnCreditos.gameObject).guiTexture).texture = creditsHover;
+			btnCreditos.gameObject.guiTexture.texture = creditsHover;
 		}
-		((UnityEngine.AudioSource)((UnityEngine.GameObject)objeto.gameObject).audio).PlayOneShot(script.sonidoRatonOver);
+		objeto.gameObject.audio.PlayOneShot(script.sonidoRatonOver);
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		if (((UnityEngine.Object)this).name==("btnPlay"))
+		if (name == "btnPlay")
 		{
-			((UnityEngine.GUITexture)((UnityEngine.GameObject)btnPlay.gameObject).guiTexture).texture = play;
+			btnPlay.gameObject.guiTexture.texture = play;
 		}
-		if (((UnityEngine.Object)this).name==("btnCreditos"))
+		if (name == "btnCreditos")
 		{
-			((UnityEngine.GUITexture)((UnityEngine.GameObject)btnCreditos.gameObject).guiTexture).texture = credits;
+			btnCreditos.gameObject.guiTexture.texture = credits;
 		}
 	}
 	
 	public virtual void OnMouseDown()
 	{
-		if (((UnityEngine.Object)this).name==("btnPlay"))
+		if (name == "btnPlay")
 		{
 			// Play goes to the level-select scene "panel", which must be in the build settings.
 			UnityEngine.Application.LoadLevel("panel");
 		}
-		if (((UnityEngine.Object)this).name==("btnCreditos"))
+		if (name == "btnCreditos")
 		{
 			UnityEngine.Application.LoadLevel("credits");
 		}

@@ -49,9 +49,9 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 	{
 		// Row mode starts selected, matching modoSeleccionado 0 on the level at load.
 		seleccionadoFila = true;
-		((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFilaSeleccionado;
+		botonFila.guiTexture.texture = btnFilaSeleccionado;
 		// Requires "objetoNivel" holding both Nivel and Atributos components.
-		objetoNivel = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel"));
+		objetoNivel = UnityEngine.GameObject.Find("objetoNivel");
 		nivel = ((Nivel)objetoNivel.GetComponent("Nivel"));
 		atributos = ((Atributos)objetoNivel.GetComponent("Atributos"));
 	}
@@ -60,102 +60,102 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 	{
 		// Each branch matches one exact object name; a renamed button falls through every check
 		// and does nothing.
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnFila"))
+		if (gameObject.name == "btnFila")
 		{
 			// The selected texture is kept while hovered; the tooltip text shows whether or not
 			// the mode is selected.
 			if (!seleccionadoFila)
 			{
-				((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFilaHover;
+				botonFila.guiTexture.texture = btnFilaHover;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtFilaHover).gameObject).SetActive(true);
+			txtFilaHover.gameObject.SetActive(true);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnColumna"))
+		if (gameObject.name == "btnColumna")
 		{
 			if (!seleccionadoColumna)
 			{
-				((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumnaHover;
+				botonColumna.guiTexture.texture = btnColumnaHover;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtColumnaHover).gameObject).SetActive(true);
+			txtColumnaHover.gameObject.SetActive(true);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnCruz"))
+		if (gameObject.name == "btnCruz")
 		{
 			if (!seleccionadoCruz)
 			{
-				((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruzHover;
+				botonCruz.guiTexture.texture = btnCruzHover;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtCruzHover).gameObject).SetActive(true);
+			txtCruzHover.gameObject.SetActive(true);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnAdyacentes"))
+		if (gameObject.name == "btnAdyacentes")
 		{
 			if (!seleccionadoAdyacentes)
 			{
-				((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentesHover;
+				botonAdyacentes.guiTexture.texture = btnAdyacentesHover;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtAdyacentesHover).gameObject).SetActive(true);
+			txtAdyacentesHover.gameObject.SetActive(true);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnBloquear"))
+		if (gameObject.name == "btnBloquear")
 		{
 			if (!seleccionadoBloquear)
 			{
-				((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquearHover;
+				botonBloquear.guiTexture.texture = btnBloquearHover;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtBloquearHover).gameObject).SetActive(true);
+			txtBloquearHover.gameObject.SetActive(true);
 		}
 		// The new-grid button is an action, not a mode, so it has no selected state and always
 		// shows its hover texture.
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnNuevaMatriz"))
+		if (gameObject.name == "btnNuevaMatriz")
 		{
-			((UnityEngine.GUITexture)botonNuevaMatriz.guiTexture).texture = btnNuevaMatrizHover;
+			botonNuevaMatriz.guiTexture.texture = btnNuevaMatrizHover;
 		}
 	}
 	
 	public virtual void OnMouseExit()
 	{
 		// Exit restores the normal texture only for unselected modes and always hides the tooltip.
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnFila"))
+		if (gameObject.name == "btnFila")
 		{
 			if (!seleccionadoFila)
 			{
-				((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFila;
+				botonFila.guiTexture.texture = btnFila;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtFilaHover).gameObject).SetActive(false);
+			txtFilaHover.gameObject.SetActive(false);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnColumna"))
+		if (gameObject.name == "btnColumna")
 		{
 			if (!seleccionadoColumna)
 			{
-				((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
+				botonColumna.guiTexture.texture = btnColumna;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtColumnaHover).gameObject).SetActive(false);
+			txtColumnaHover.gameObject.SetActive(false);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnCruz"))
+		if (gameObject.name == "btnCruz")
 		{
 			if (!seleccionadoCruz)
 			{
-				((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
+				botonCruz.guiTexture.texture = btnCruz;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtCruzHover).gameObject).SetActive(false);
+			txtCruzHover.gameObject.SetActive(false);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnAdyacentes"))
+		if (gameObject.name == "btnAdyacentes")
 		{
 			if (!seleccionadoAdyacentes)
 			{
-				((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentes;
+				botonAdyacentes.guiTexture.texture = btnAdyacentes;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtAdyacentesHover).gameObject).SetActive(false);
+			txtAdyacentesHover.gameObject.SetActive(false);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnBloquear"))
+		if (gameObject.name == "btnBloquear")
 		{
 			if (!seleccionadoBloquear)
 			{
-				((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquear;
+				botonBloquear.guiTexture.texture = btnBloquear;
 			}
-			((UnityEngine.GameObject)((UnityEngine.Component)txtBloquearHover).gameObject).SetActive(false);
+			txtBloquearHover.gameObject.SetActive(false);
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnNuevaMatriz"))
+		if (gameObject.name == "btnNuevaMatriz")
 		{
-			((UnityEngine.GUITexture)botonNuevaMatriz.guiTexture).texture = btnNuevaMatriz;
+			botonNuevaMatriz.guiTexture.texture = btnNuevaMatriz;
 		}
 	}
 	
@@ -166,9 +166,9 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnFila"))
+		if (gameObject.name == "btnFila")
 		{
-			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFilaSeleccionado;
+			botonFila.guiTexture.texture = btnFilaSeleccionado;
 			// Each button's hover reads its own instance's flag, so the other modes are cleared
 			// on their own buttons.
 			seleccionadoFila = true;
@@ -177,74 +177,74 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
 			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 0;
-			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
-			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
-			((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentes;
-			((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquear;
+			botonColumna.guiTexture.texture = btnColumna;
+			botonCruz.guiTexture.texture = btnCruz;
+			botonAdyacentes.guiTexture.texture = btnAdyacentes;
+			botonBloquear.guiTexture.texture = btnBloquear;
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnColumna"))
+		if (gameObject.name == "btnColumna")
 		{
-			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumnaSeleccionado;
+			botonColumna.guiTexture.texture = btnColumnaSeleccionado;
 			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
 			seleccionadoColumna = true;
 			((BotonesPintar)botonCruz.GetComponent("BotonesPintar")).seleccionadoCruz = false;
 			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
 			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 1;
-			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFila;
-			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
-			((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentes;
-			((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquear;
+			botonFila.guiTexture.texture = btnFila;
+			botonCruz.guiTexture.texture = btnCruz;
+			botonAdyacentes.guiTexture.texture = btnAdyacentes;
+			botonBloquear.guiTexture.texture = btnBloquear;
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnCruz"))
+		if (gameObject.name == "btnCruz")
 		{
-			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruzSeleccionado;
+			botonCruz.guiTexture.texture = btnCruzSeleccionado;
 			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
 			((BotonesPintar)botonColumna.GetComponent("BotonesPintar")).seleccionadoColumna = false;
 			seleccionadoCruz = true;
 			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
 			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 2;
-			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
-			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFila;
-			((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentes;
-			((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquear;
+			botonColumna.guiTexture.texture = btnColumna;
+			botonFila.guiTexture.texture = btnFila;
+			botonAdyacentes.guiTexture.texture = btnAdyacentes;
+			botonBloquear.guiTexture.texture = btnBloquear;
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnAdyacentes"))
+		if (gameObject.name == "btnAdyacentes")
 		{
-			((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentesSeleccionado;
+			botonAdyacentes.guiTexture.texture = btnAdyacentesSeleccionado;
 			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
 			((BotonesPintar)botonColumna.GetComponent("BotonesPintar")).seleccionadoColumna = false;
 			((BotonesPintar)botonCruz.GetComponent("BotonesPintar")).seleccionadoCruz = false;
 			seleccionadoAdyacentes = true;
 			((BotonesPintar)botonBloquear.GetComponent("BotonesPintar")).seleccionadoBloquear = false;
 			nivel.modoSeleccionado = 3;
-			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
-			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
-			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFila;
-			((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquear;
+			botonColumna.guiTexture.texture = btnColumna;
+			botonCruz.guiTexture.texture = btnCruz;
+			botonFila.guiTexture.texture = btnFila;
+			botonBloquear.guiTexture.texture = btnBloquear;
 		}
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnBloquear"))
+		if (gameObject.name == "btnBloquear")
 		{
-			((UnityEngine.GUITexture)botonBloquear.guiTexture).texture = btnBloquearSeleccionado;
+			botonBloquear.guiTexture.texture = btnBloquearSeleccionado;
 			((BotonesPintar)botonFila.GetComponent("BotonesPintar")).seleccionadoFila = false;
 			((BotonesPintar)botonColumna.GetComponent("BotonesPintar")).seleccionadoColumna = false;
 			((BotonesPintar)botonCruz.GetComponent("BotonesPintar")).seleccionadoCruz = false;
 			((BotonesPintar)botonAdyacentes.GetComponent("BotonesPintar")).seleccionadoAdyacentes = false;
 			seleccionadoBloquear = true;
 			nivel.modoSeleccionado = 4;
-			((UnityEngine.GUITexture)botonColumna.guiTexture).texture = btnColumna;
-			((UnityEngine.GUITexture)botonCruz.guiTexture).texture = btnCruz;
-			((UnityEngine.GUITexture)botonFila.guiTexture).texture = btnFila;
-			((UnityEngine.GUITexture)botonAdyacentes.guiTexture).texture = btnAdyacentes;
+			botonColumna.guiTexture.texture = btnColumna;
+			botonCruz.guiTexture.texture = btnCruz;
+			botonFila.guiTexture.texture = btnFila;
+			botonAdyacentes.guiTexture.texture = btnAdyacentes;
 		}
 		// Requesting a new grid costs one move before anything else happens.
-		if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name==("btnNuevaMatriz"))
+		if (gameObject.name == "btnNuevaMatriz")
 		{
 			// The short cast wraps the subtraction back to the field's type; with 1 move left the
 			// count becomes 0.
 			atributos.movimientos = ((short)(atributos.movimientos - 1));
-			((UnityEngine.GUIText)((UnityEngine.GameObject)nivel.txtMovimientos.gameObject).guiText).text = RuntimeServices.op_Addition(string.Empty, atributos.movimientos);
+			nivel.txtMovimientos.gameObject.guiText.text = RuntimeServices.op_Addition(string.Empty, atributos.movimientos);
 			// At zero or fewer moves the level is lost unless it is already solved, and no new
 			// grid is generated; otherwise a sound plays and a fresh grid is built.
 			if (atributos.movimientos <= 0 && !nivel.correcto)
@@ -253,7 +253,7 @@ public class BotonesPintar : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				((UnityEngine.AudioSource)((UnityEngine.GameObject)nivel.sonidos.gameObject).audio).PlayOneShot(nivel.nuevaMatrizSound);
+				nivel.sonidos.gameObject.audio.PlayOneShot(nivel.nuevaMatrizSound);
 				StartCoroutine(nivel.nuevaMatriz());
 			}
 		}

@@ -18,12 +18,12 @@ public class BtnAchievements : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = achievementsHover;
+		guiTexture.texture = achievementsHover;
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = achievements;
+		guiTexture.texture = achievements;
 	}
 	
 	public virtual void OnMouseDown()

@@ -15,18 +15,18 @@ public class BtnBack : UnityEngine.MonoBehaviour
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = backHover;
+		guiTexture.texture = backHover;
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = back;
+		guiTexture.texture = back;
 	}
 	
 	public virtual void OnMouseDown()
 	{
 		// Any other name gets hover feedback but clicking loads no scene.
-		if (((UnityEngine.Object)this).name==("btnBackPanel"))
+		if (name == "btnBackPanel")
 		{
 			UnityEngine.Application.LoadLevel("main");
 		}

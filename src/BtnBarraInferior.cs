@@ -12,7 +12,7 @@ public class BtnBarraInferior : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// Requires "objetoNivel" with a Nivel whose leyenda and hud references are set.
-		objetoNivel = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel"));
+		objetoNivel = UnityEngine.GameObject.Find("objetoNivel");
 		nivel = ((Nivel)objetoNivel.GetComponent("Nivel"));
 	}
 	
@@ -20,25 +20,25 @@ public class BtnBarraInferior : UnityEngine.MonoBehaviour
 	{
 		// Matched by object name; showing on enter and hiding on exit keeps each panel visible
 		// only while hovered.
-		if (((UnityEngine.Object)this).name==("btnLeyenda"))
+		if (name == "btnLeyenda")
 		{
-			((UnityEngine.GameObject)((UnityEngine.Component)nivel.leyenda).gameObject).SetActive(true);
+			nivel.leyenda.gameObject.SetActive(true);
 		}
-		if (((UnityEngine.Object)this).name==("btnHUD"))
+		if (name == "btnHUD")
 		{
-			((UnityEngine.GameObject)((UnityEngine.Component)nivel.hud).gameObject).SetActive(true);
+			nivel.hud.gameObject.SetActive(true);
 		}
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		if (((UnityEngine.Object)this).name==("btnLeyenda"))
+		if (name == "btnLeyenda")
 		{
-			((UnityEngine.GameObject)((UnityEngine.Component)nivel.leyenda).gameObject).SetActive(false);
+			nivel.leyenda.gameObject.SetActive(false);
 		}
-		if (((UnityEngine.Object)this).name==("btnHUD"))
+		if (name == "btnHUD")
 		{
-			((UnityEngine.GameObject)((UnityEngine.Component)nivel.hud).gameObject).SetActive(false);
+			nivel.hud.gameObject.SetActive(false);
 		}
 	}
 	

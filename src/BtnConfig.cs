@@ -14,18 +14,18 @@ public class BtnConfig : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		objetoNivel = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel"));
+		objetoNivel = UnityEngine.GameObject.Find("objetoNivel");
 		nivel = ((Nivel)objetoNivel.GetComponent("Nivel"));
 	}
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = configHover;
+		guiTexture.texture = configHover;
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = config;
+		guiTexture.texture = config;
 	}
 	
 	public virtual void OnMouseDown()

@@ -12,17 +12,17 @@ public class BtnNext : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		nivel = ((Nivel)((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel")).GetComponent("Nivel"));
+		nivel = ((Nivel)UnityEngine.GameObject.Find("objetoNivel").GetComponent("Nivel"));
 	}
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = nextHover;
+		guiTexture.texture = nextHover;
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = next;
+		guiTexture.texture = next;
 	}
 	
 	public virtual void OnMouseDown()

@@ -15,12 +15,12 @@ public class BtnQuit : UnityEngine.MonoBehaviour
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = quitHover;
+		guiTexture.texture = quitHover;
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = quit;
+		guiTexture.texture = quit;
 	}
 	
 	public virtual void OnMouseDown()

@@ -15,18 +15,18 @@ public class BtnResume : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		objetoNivel = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("objetoNivel"));
+		objetoNivel = UnityEngine.GameObject.Find("objetoNivel");
 		nivel = ((Nivel)objetoNivel.GetComponent("Nivel"));
 	}
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = resumeHover;
+		guiTexture.texture = resumeHover;
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = resume;
+		guiTexture.texture = resume;
 	}
 	
 	public virtual void OnMouseDown()

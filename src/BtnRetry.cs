@@ -15,12 +15,12 @@ public class BtnRetry : UnityEngine.MonoBehaviour
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = retryHover;
+		guiTexture.texture = retryHover;
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.GUITexture)base.guiTexture).texture = retry;
+		guiTexture.texture = retry;
 	}
 	
 	public virtual void OnMouseDown()

@@ -15,11 +15,11 @@ public class BtnTimeMode : UnityEngine.MonoBehaviour
 		// A missing key reads as 0, so timed mode starts locked.
 		if (UnityEngine.PlayerPrefs.GetInt("timedDisponible") == 1)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = timed;
+			guiTexture.texture = timed;
 		}
 		else
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = gris;
+			guiTexture.texture = gris;
 		}
 	}
 	
@@ -27,7 +27,7 @@ public class BtnTimeMode : UnityEngine.MonoBehaviour
 	{
 		if (UnityEngine.PlayerPrefs.GetInt("timedDisponible") == 1)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = timedHover;
+			guiTexture.texture = timedHover;
 		}
 	}
 	
@@ -35,7 +35,7 @@ public class BtnTimeMode : UnityEngine.MonoBehaviour
 	{
 		if (UnityEngine.PlayerPrefs.GetInt("timedDisponible") == 1)
 		{
-			((UnityEngine.GUITexture)base.guiTexture).texture = timed;
+			guiTexture.texture = timed;
 		}
 	}
 	
