@@ -129,28 +129,27 @@ public class Bloque : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		Color white = default(Color);
+		Color colorPintura = default(Color);
 		short colorSeleccionado = nivel.colorSeleccionado;
-		short num = colorSeleccionado;
-		if (num == 0)
+		if (colorSeleccionado == 0)
 		{
 		}
-		else if (num == 1)
+		else if (colorSeleccionado == 1)
 		{
-			white = Color.red;
+			colorPintura = Color.red;
 		}
-		else if (num == 2)
+		else if (colorSeleccionado == 2)
 		{
-			white = Color.green;
+			colorPintura = Color.green;
 		}
-		else if (num == 3)
+		else if (colorSeleccionado == 3)
 		{
-			white = Color.blue;
+			colorPintura = Color.blue;
 		}
 		// The move counter drops here, straight after the paint coroutine starts. The coroutine
 		// only calls comprobarCorreccion after its last delay, so the loss test there already sees
 		// the lower count.
-		if ((colorSeleccionado == 1 && nivel.atributos.rojo > (short)0) || (colorSeleccionado == 2 && nivel.atributos.verde > (short)0) || (colorSeleccionado == 3 && nivel.atributos.azul > (short)0))
+		if ((colorSeleccionado == 1 && nivel.atributos.rojo > 0) || (colorSeleccionado == 2 && nivel.atributos.verde > 0) || (colorSeleccionado == 3 && nivel.atributos.azul > 0))
 		{
 			pintarFilaColumna(colorSeleccionado);
 			atributos.movimientos = (short)(atributos.movimientos - 1);
@@ -314,13 +313,12 @@ public class Bloque : MonoBehaviour
 			nivel.txtMasTiempoYMovs.guiText.text = "+60 seconds.\n+10 moves.\n+3 Block color.";
 			nivel.txtMasTiempoYMovs.gameObject.SetActive(true);
 			Color color = nivel.txtMasTiempoYMovs.guiText.color;
-			float num = 1f;
-			color.a = num;
+			color.a = 1f;
 			nivel.txtMasTiempoYMovs.guiText.color = color;
 			nivel.pasoTimed = true;
 			nivel.crearTimedLevel();
 		}
-		else if (atributos.movimientos <= (short)0 && !nivel.correcto)
+		else if (atributos.movimientos <= 0 && !nivel.correcto)
 		{
 			StartCoroutine(nivel.perderNivel());
 		}
@@ -403,7 +401,7 @@ public class Bloque : MonoBehaviour
 		RuntimeServices.SetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[fila], string.Empty, new object[1] { columna }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "bloqueado", true);
 		nivel.cantidadBloquearColor--;
 		nivel.txtCantidadBloquear.guiText.text = RuntimeServices.op_Addition(nivel.cantidadBloquearColor, string.Empty);
-		((Component)this).renderer.material = nivel.materialBloqueado;
+		renderer.material = nivel.materialBloqueado;
 		nivel.sonidos.audio.PlayOneShot(nivel.bloquear);
 	}
 
@@ -417,102 +415,100 @@ public class Bloque : MonoBehaviour
 	{
 		// If the colour code is not 1 to 3, or the tile's colour is not one of the seven known
 		// colours, this stays the default all-zero colour, and that is what gets written.
-		Color red = default(Color);
-		object obj = color;
+		Color colorNuevo = default(Color);
 		// The checks below are separate ifs, not else-ifs. This works because a tile matches at
 		// most one colour, and each branch sets the result from the tile's colour before any
 		// write.
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (RuntimeServices.EqualityOperator(color, 1))
 		{
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.white))
 			{
-				red = Color.red;
+				colorNuevo = Color.red;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.red))
 			{
-				red = Color.red;
+				colorNuevo = Color.red;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.green))
 			{
-				red = Color.yellow;
+				colorNuevo = Color.yellow;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.blue))
 			{
-				red = Color.magenta;
+				colorNuevo = Color.magenta;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.yellow) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.cyan) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.magenta))
 			{
-				red = Color.red;
+				colorNuevo = Color.red;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 2))
+		else if (RuntimeServices.EqualityOperator(color, 2))
 		{
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.white))
 			{
-				red = Color.green;
+				colorNuevo = Color.green;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.red))
 			{
-				red = Color.yellow;
+				colorNuevo = Color.yellow;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.green))
 			{
-				red = Color.green;
+				colorNuevo = Color.green;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.blue))
 			{
-				red = Color.cyan;
+				colorNuevo = Color.cyan;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.yellow) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.cyan) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.magenta))
 			{
-				red = Color.green;
+				colorNuevo = Color.green;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 3))
+		else if (RuntimeServices.EqualityOperator(color, 3))
 		{
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.white))
 			{
-				red = Color.blue;
+				colorNuevo = Color.blue;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.red))
 			{
-				red = Color.magenta;
+				colorNuevo = Color.magenta;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.green))
 			{
-				red = Color.cyan;
+				colorNuevo = Color.cyan;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.blue))
 			{
-				red = Color.blue;
+				colorNuevo = Color.blue;
 			}
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.yellow) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.cyan) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque"), Color.magenta))
 			{
-				red = Color.blue;
+				colorNuevo = Color.blue;
 			}
 		}
 		// Locked tiles keep their material and colorBloque and play no sound. The colour mix is
 		// still worked out first, but it is then discarded.
 		if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "bloqueado")))
 		{
-			Color value = red;
-			object obj2 = RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j });
-			object obj3 = UnityRuntimeServices.GetProperty(obj2, "gameObject");
-			object obj4 = UnityRuntimeServices.GetProperty(obj3, "renderer");
-			object obj5 = UnityRuntimeServices.GetProperty(obj4, "material");
-			RuntimeServices.SetProperty(obj5, "color", value);
+			object casilla = RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j });
+			object objetoCasilla = UnityRuntimeServices.GetProperty(casilla, "gameObject");
+			object rendererCasilla = UnityRuntimeServices.GetProperty(objetoCasilla, "renderer");
+			object materialCasilla = UnityRuntimeServices.GetProperty(rendererCasilla, "material");
+			RuntimeServices.SetProperty(materialCasilla, "color", colorNuevo);
 			// Writes the changed colour back through the whole chain of dynamic lookups. Without
 			// this, a value-type copy could be changed while the real material stayed as it was.
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[4]
 			{
-				new UnityRuntimeServices.MemberValueTypeChange(obj4, "material", obj5),
-				new UnityRuntimeServices.MemberValueTypeChange(obj3, "renderer", obj4),
-				new UnityRuntimeServices.MemberValueTypeChange(obj2, "gameObject", obj3),
-				new UnityRuntimeServices.SliceValueTypeChange(nivel.paleta[RuntimeServices.UnboxInt32(i)], j, obj2)
+				new UnityRuntimeServices.MemberValueTypeChange(rendererCasilla, "material", materialCasilla),
+				new UnityRuntimeServices.MemberValueTypeChange(objetoCasilla, "renderer", rendererCasilla),
+				new UnityRuntimeServices.MemberValueTypeChange(casilla, "gameObject", objetoCasilla),
+				new UnityRuntimeServices.SliceValueTypeChange(nivel.paleta[RuntimeServices.UnboxInt32(i)], j, casilla)
 			});
 			// colorBloque must be updated along with the material, because the check reads the
 			// logical colour from here, not from the renderer.
-			RuntimeServices.SetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque", red);
+			RuntimeServices.SetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[RuntimeServices.UnboxInt32(i)], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "colorBloque", colorNuevo);
 			nivel.sonidos.audio.PlayOneShot(nivel.colorSound);
 		}
 	}
@@ -546,7 +542,7 @@ public class Bloque : MonoBehaviour
 	public virtual bool comprobarCasillas()
 	{
 		bool result = true;
-		bool flag = false;
+		bool luzEncendida = false;
 		for (int i = 0; i < nivel.paleta.length; i++)
 		{
 			for (int j = 0; (bool)RuntimeServices.InvokeBinaryOperator("op_LessThan", j, UnityRuntimeServices.GetProperty(nivel.paleta[i], "length")); j++)
@@ -589,36 +585,34 @@ public class Bloque : MonoBehaviour
 				if (!RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(RuntimeServices.GetSlice(atributos.patronesCasillas[nivelActual], string.Empty, new object[1] { i }), string.Empty, new object[1] { j }), 0) && !RuntimeServices.EqualityOperator(value, RuntimeServices.GetSlice(RuntimeServices.GetSlice(atributos.patronesCasillas[nivelActual], string.Empty, new object[1] { i }), string.Empty, new object[1] { j })))
 				{
 					result = false;
-					bool flag2 = false;
-					object obj = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
-					object obj2 = UnityRuntimeServices.GetProperty(obj, "luz");
-					object obj3 = UnityRuntimeServices.GetProperty(obj2, "light");
-					RuntimeServices.SetProperty(obj3, "enabled", flag2);
+					object bloque = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
+					object objetoLuz = UnityRuntimeServices.GetProperty(bloque, "luz");
+					object componenteLuz = UnityRuntimeServices.GetProperty(objetoLuz, "light");
+					RuntimeServices.SetProperty(componenteLuz, "enabled", false);
 					UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 					{
-						new UnityRuntimeServices.MemberValueTypeChange(obj2, "light", obj3),
-						new UnityRuntimeServices.MemberValueTypeChange(obj, "luz", obj2)
+						new UnityRuntimeServices.MemberValueTypeChange(objetoLuz, "light", componenteLuz),
+						new UnityRuntimeServices.MemberValueTypeChange(bloque, "luz", objetoLuz)
 					});
 					RuntimeServices.SetProperty(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "luz"), "GetComponent", new object[1] { "LensFlare" }, typeof(MonoBehaviour)), "enabled", false);
 				}
 				else if (!RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(RuntimeServices.GetSlice(atributos.patronesCasillas[nivelActual], string.Empty, new object[1] { i }), string.Empty, new object[1] { j }), 0) && RuntimeServices.EqualityOperator(value, RuntimeServices.GetSlice(RuntimeServices.GetSlice(atributos.patronesCasillas[nivelActual], string.Empty, new object[1] { i }), string.Empty, new object[1] { j })) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "luz"), "light"), "enabled"), false))
 				{
-					bool flag3 = true;
-					object obj4 = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
-					object obj5 = UnityRuntimeServices.GetProperty(obj4, "luz");
-					object obj6 = UnityRuntimeServices.GetProperty(obj5, "light");
-					RuntimeServices.SetProperty(obj6, "enabled", flag3);
+					object bloque = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
+					object objetoLuz = UnityRuntimeServices.GetProperty(bloque, "luz");
+					object componenteLuz = UnityRuntimeServices.GetProperty(objetoLuz, "light");
+					RuntimeServices.SetProperty(componenteLuz, "enabled", true);
 					UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 					{
-						new UnityRuntimeServices.MemberValueTypeChange(obj5, "light", obj6),
-						new UnityRuntimeServices.MemberValueTypeChange(obj4, "luz", obj5)
+						new UnityRuntimeServices.MemberValueTypeChange(objetoLuz, "light", componenteLuz),
+						new UnityRuntimeServices.MemberValueTypeChange(bloque, "luz", objetoLuz)
 					});
 					RuntimeServices.SetProperty(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "luz"), "GetComponent", new object[1] { "LensFlare" }, typeof(MonoBehaviour)), "enabled", true);
-					flag = true;
+					luzEncendida = true;
 				}
 			}
 		}
-		if (flag)
+		if (luzEncendida)
 		{
 			nivel.sonidos.audio.PlayOneShot((AudioClip)((!(UnityRuntimeServices.GetProperty(nivel.sonidos.GetComponent("Sonidos"), "flareSound") is AudioClip)) ? RuntimeServices.Coerce(UnityRuntimeServices.GetProperty(nivel.sonidos.GetComponent("Sonidos"), "flareSound"), typeof(AudioClip)) : UnityRuntimeServices.GetProperty(nivel.sonidos.GetComponent("Sonidos"), "flareSound")));
 		}
@@ -633,7 +627,7 @@ public class Bloque : MonoBehaviour
 	public virtual bool comprobarCasillasTimed()
 	{
 		bool result = true;
-		bool flag = false;
+		bool luzEncendida = false;
 		for (int i = 0; i < atributos.patronAleatorio.length; i++)
 		{
 			for (int j = 0; j < atributos.patronAleatorio.length; j++)
@@ -671,36 +665,34 @@ public class Bloque : MonoBehaviour
 				if (!RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(atributos.patronAleatorio[i], string.Empty, new object[1] { j }), 0) && !RuntimeServices.EqualityOperator(value, RuntimeServices.GetSlice(atributos.patronAleatorio[i], string.Empty, new object[1] { j })))
 				{
 					result = false;
-					bool flag2 = false;
-					object obj = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
-					object obj2 = UnityRuntimeServices.GetProperty(obj, "luz");
-					object obj3 = UnityRuntimeServices.GetProperty(obj2, "light");
-					RuntimeServices.SetProperty(obj3, "enabled", flag2);
+					object bloque = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
+					object objetoLuz = UnityRuntimeServices.GetProperty(bloque, "luz");
+					object componenteLuz = UnityRuntimeServices.GetProperty(objetoLuz, "light");
+					RuntimeServices.SetProperty(componenteLuz, "enabled", false);
 					UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 					{
-						new UnityRuntimeServices.MemberValueTypeChange(obj2, "light", obj3),
-						new UnityRuntimeServices.MemberValueTypeChange(obj, "luz", obj2)
+						new UnityRuntimeServices.MemberValueTypeChange(objetoLuz, "light", componenteLuz),
+						new UnityRuntimeServices.MemberValueTypeChange(bloque, "luz", objetoLuz)
 					});
 					RuntimeServices.SetProperty(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "luz"), "GetComponent", new object[1] { "LensFlare" }, typeof(MonoBehaviour)), "enabled", false);
 				}
 				else if (!RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(atributos.patronAleatorio[i], string.Empty, new object[1] { j }), 0) && RuntimeServices.EqualityOperator(value, RuntimeServices.GetSlice(atributos.patronAleatorio[i], string.Empty, new object[1] { j })) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "luz"), "light"), "enabled"), false))
 				{
-					bool flag3 = true;
-					object obj4 = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
-					object obj5 = UnityRuntimeServices.GetProperty(obj4, "luz");
-					object obj6 = UnityRuntimeServices.GetProperty(obj5, "light");
-					RuntimeServices.SetProperty(obj6, "enabled", flag3);
+					object bloque = UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour));
+					object objetoLuz = UnityRuntimeServices.GetProperty(bloque, "luz");
+					object componenteLuz = UnityRuntimeServices.GetProperty(objetoLuz, "light");
+					RuntimeServices.SetProperty(componenteLuz, "enabled", true);
 					UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 					{
-						new UnityRuntimeServices.MemberValueTypeChange(obj5, "light", obj6),
-						new UnityRuntimeServices.MemberValueTypeChange(obj4, "luz", obj5)
+						new UnityRuntimeServices.MemberValueTypeChange(objetoLuz, "light", componenteLuz),
+						new UnityRuntimeServices.MemberValueTypeChange(bloque, "luz", objetoLuz)
 					});
 					RuntimeServices.SetProperty(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.Invoke(RuntimeServices.GetSlice(nivel.paleta[i], string.Empty, new object[1] { j }), "GetComponent", new object[1] { "Bloque" }, typeof(MonoBehaviour)), "luz"), "GetComponent", new object[1] { "LensFlare" }, typeof(MonoBehaviour)), "enabled", true);
-					flag = true;
+					luzEncendida = true;
 				}
 			}
 		}
-		if (flag)
+		if (luzEncendida)
 		{
 			nivel.sonidos.audio.PlayOneShot((AudioClip)((!(UnityRuntimeServices.GetProperty(nivel.sonidos.GetComponent("Sonidos"), "flareSound") is AudioClip)) ? RuntimeServices.Coerce(UnityRuntimeServices.GetProperty(nivel.sonidos.GetComponent("Sonidos"), "flareSound"), typeof(AudioClip)) : UnityRuntimeServices.GetProperty(nivel.sonidos.GetComponent("Sonidos"), "flareSound")));
 		}
